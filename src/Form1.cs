@@ -137,7 +137,7 @@ namespace MailCript
                 {
                     do
                     {
-                        lResult = inetDLL.InternetReadFile(hFile, (new string(sBuffer)), lNumBytesToRead, lNumberOfBytesGet);
+                        lResult = inetDLL.InternetReadFile(hFile, sBuffer, lNumBytesToRead, ref lNumberOfBytesGet);
                         sTexteGuideCafe = sTexteGuideCafe + Strings.Mid((new string(sBuffer)), 1, checked((int)lNumberOfBytesGet));
                     } while (!(lNumberOfBytesGet == 0));
                 }

@@ -13,7 +13,7 @@ namespace MailCript
         [System.Runtime.InteropServices.DllImport("wininet.dll", EntryPoint = "InternetOpenUrlA")]
         public static extern long InternetOpenUrlA(long hInternetSession, string sUrl, string sHeaders, long lHeadersLength, long lFlags, long lContext);
         [System.Runtime.InteropServices.DllImport("wininet.dll", EntryPoint = "InternetReadFile")]
-        public static extern int InternetReadFile(long hFile, string sBuffer, long lNumBytesToRead, long lNumberOfBytesRead);
+        public static extern int InternetReadFile(long hFile, [System.Runtime.InteropServices.Out] char[] sBuffer, long lNumBytesToRead, ref long lNumberOfBytesRead);
 
         [System.Runtime.InteropServices.DllImport("wininet.dll", EntryPoint = "InternetCloseHandle")]
         public static extern int InternetCloseHandle(long hInet);

@@ -1,0 +1,66 @@
+/* Stand-in for wininet.dll where it does not exist: the four calls of Form1.GetUrlFile,
+   with the signatures of src/inetDLL.cs (a C# long is 64 bits), doing the HTTP work through libcurl.
+   Built as libwininet.so beside MailCript.exe. */
+#include <stdlib.h>
+#include <string.h>
+#include <curl/curl.h>
+
+struct handle { CURL *curl; char *data; size_t size, read; };
+
+static size_t store(char *data, size_t size, size_t count, void *user)
+{
+	struct handle *h = user;
+	char *grown = realloc(h->data, h->size + size * count);
+	if (!grown)
+		return 0;
+	memcpy(grown + h->size, data, size * count);
+	h->data = grown;
+	h->size += size * count;
+	return size * count;
+}
+
+long long InternetOpenA(const char *agent, long long accessType, const char *proxy, const char *proxyBypass, long long flags)
+{
+	struct handle *h = calloc(1, sizeof *h);
+	h->curl = curl_easy_init();
+	curl_easy_setopt(h->curl, CURLOPT_USERAGENT, agent);
+	return (long long)h;
+}
+
+long long InternetOpenUrlA(long long session, const char *url, const char *headers, long long headersLength, long long flags, long long context)
+{
+	CURL *curl = ((struct handle *)session)->curl;
+	struct handle *h = calloc(1, sizeof *h);
+	curl_easy_setopt(curl, CURLOPT_URL, url);
+	curl_easy_setopt(curl, CURLOPT_FOLLOWLOCATION, 1L);
+	curl_easy_setopt(curl, CURLOPT_WRITEFUNCTION, store);
+	curl_easy_setopt(curl, CURLOPT_WRITEDATA, h);
+	if (curl_easy_perform(curl) != CURLE_OK) {
+		free(h->data);
+		free(h);
+		return 0;
+	}
+	return (long long)h;
+}
+
+int InternetReadFile(long long file, char *buffer, long long toRead, long long *read)
+{
+	struct handle *h = (struct handle *)file;
+	size_t n = h->size - h->read < (size_t)toRead ? h->size - h->read : (size_t)toRead;
+	memcpy(buffer, h->data + h->read, n);
+	h->read += n;
+	*read = n;
+	return 1;
+}
+
+int InternetCloseHandle(long long handle)
+{
+	struct handle *h = (struct handle *)handle;
+	if (!h)
+		return 0;
+	if (h->curl)
+		curl_easy_cleanup(h->curl);
+	free(h->data);
+	free(h);
+	return 1;
+}
