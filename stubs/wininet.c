@@ -10,13 +10,14 @@ struct handle { CURL *curl; char *data; size_t size, read; };
 static size_t store(char *data, size_t size, size_t count, void *user)
 {
 	struct handle *h = user;
-	char *grown = realloc(h->data, h->size + size * count);
+	size_t n = size * count;
+	char *grown = realloc(h->data, h->size + n);
 	if (!grown)
 		return 0;
-	memcpy(grown + h->size, data, size * count);
+	memcpy(grown + h->size, data, n);
 	h->data = grown;
-	h->size += size * count;
-	return size * count;
+	h->size += n;
+	return n;
 }
 
 long long InternetOpenA(const char *agent, long long accessType, const char *proxy, const char *proxyBypass, long long flags)
@@ -46,7 +47,9 @@ long long InternetOpenUrlA(long long session, const char *url, const char *heade
 int InternetReadFile(long long file, char *buffer, long long toRead, long long *read)
 {
 	struct handle *h = (struct handle *)file;
-	size_t n = h->size - h->read < (size_t)toRead ? h->size - h->read : (size_t)toRead;
+	size_t n = h->size - h->read;
+	if (n > (size_t)toRead)
+		n = toRead;
 	memcpy(buffer, h->data + h->read, n);
 	h->read += n;
 	*read = n;
