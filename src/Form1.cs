@@ -87,14 +87,14 @@ namespace MailCript
         const long INTERNET_CONNECTION_CONFIGURED = 0x40L;
 
         [System.Runtime.InteropServices.DllImport("wininet.dll", EntryPoint = "InternetGetConnectedStateExA", ExactSpelling = true, CharSet = System.Runtime.InteropServices.CharSet.Ansi, SetLastError = true)]
-        static extern long InternetGetConnectedStateEx(ref long lpdwFlags, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.VBByRefStr)] ref string lpszConnectionName, long dwNameLen, long dwReserved);
+        static extern int InternetGetConnectedStateEx(ref int lpdwFlags, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.VBByRefStr)] ref string lpszConnectionName, int dwNameLen, int dwReserved);
 
         private bool CheckConnectionIGCS([System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(0L)] ref long ConnectionInfo, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue("")] ref string sConnectionName)
         {
             bool CheckConnectionIGCSRet = default;
-            long lFlags = 0;
+            int lFlags = 0;
             long lResult;
-            long dwNameLen = 512;
+            int dwNameLen = 512;
             string stFullName = Strings.Space(513);
 
             if ((InternetGetConnectedStateEx(ref lFlags, ref stFullName, dwNameLen, 0) != 0))
@@ -121,8 +121,8 @@ namespace MailCript
         public string GetUrlFile(string stUrl)
         {
             string GetUrlFileRet = default;
-            long hOpen, hFile;
-            long lNumberOfBytesGet = 0;
+            System.IntPtr hOpen, hFile;
+            int lNumberOfBytesGet = 0;
             int lNumBytesToRead = 1024;
             int lResult;
             char[] sBuffer = new char[lNumBytesToRead + 1];
@@ -130,10 +130,10 @@ namespace MailCript
             string sTexteGuideCafe = null;
 
             hOpen = inetDLL.InternetOpenA("VBTagEdit", 1, null, null, 0);
-            if ((hOpen != 0))
+            if ((hOpen != System.IntPtr.Zero))
             {
-                hFile = inetDLL.InternetOpenUrlA(hOpen, stUrl, null, 0, 0x4000000, 0);
-                if ((hFile != 0))
+                hFile = inetDLL.InternetOpenUrlA(hOpen, stUrl, null, 0, 0x4000000, System.IntPtr.Zero);
+                if ((hFile != System.IntPtr.Zero))
                 {
                     do
                     {

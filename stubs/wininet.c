@@ -1,5 +1,5 @@
 /* Stand-in for wininet.dll where it does not exist: the four calls of Form1.GetUrlFile,
-   with the signatures of src/inetDLL.cs (a C# long is 64 bits), doing the HTTP work through libcurl.
+   with the signatures of src/inetDLL.cs (handles are pointers, DWORDs 32 bits), doing the HTTP work through libcurl.
    Built as libwininet.so beside MailCript.exe. */
 #include <stdlib.h>
 #include <string.h>
@@ -20,15 +20,15 @@ static size_t store(char *data, size_t size, size_t count, void *user)
 	return n;
 }
 
-long long InternetOpenA(const char *agent, long long accessType, const char *proxy, const char *proxyBypass, long long flags)
+void *InternetOpenA(const char *agent, unsigned int accessType, const char *proxy, const char *proxyBypass, unsigned int flags)
 {
 	struct handle *h = calloc(1, sizeof *h);
 	h->curl = curl_easy_init();
 	curl_easy_setopt(h->curl, CURLOPT_USERAGENT, agent);
-	return (long long)h;
+	return h;
 }
 
-long long InternetOpenUrlA(long long session, const char *url, const char *headers, long long headersLength, long long flags, long long context)
+void *InternetOpenUrlA(void *session, const char *url, const char *headers, unsigned int headersLength, unsigned int flags, void *context)
 {
 	CURL *curl = ((struct handle *)session)->curl;
 	struct handle *h = calloc(1, sizeof *h);
@@ -41,14 +41,14 @@ long long InternetOpenUrlA(long long session, const char *url, const char *heade
 		free(h);
 		return 0;
 	}
-	return (long long)h;
+	return h;
 }
 
-int InternetReadFile(long long file, char *buffer, long long toRead, long long *read)
+int InternetReadFile(void *file, char *buffer, unsigned int toRead, unsigned int *read)
 {
-	struct handle *h = (struct handle *)file;
+	struct handle *h = file;
 	size_t n = h->size - h->read;
-	if (n > (size_t)toRead)
+	if (n > toRead)
 		n = toRead;
 	memcpy(buffer, h->data + h->read, n);
 	h->read += n;
@@ -56,9 +56,9 @@ int InternetReadFile(long long file, char *buffer, long long toRead, long long *
 	return 1;
 }
 
-int InternetCloseHandle(long long handle)
+int InternetCloseHandle(void *handle)
 {
-	struct handle *h = (struct handle *)handle;
+	struct handle *h = handle;
 	if (!h)
 		return 0;
 	if (h->curl)
