@@ -142,6 +142,7 @@ namespace MailCript
                     } while (!(lNumberOfBytesGet == 0));
                 }
                 lResult = inetDLL.InternetCloseHandle(hFile);
+                lResult = inetDLL.InternetCloseHandle(hOpen);
             }
             GetUrlFileRet = sTexteGuideCafe;
             return GetUrlFileRet;
