@@ -874,7 +874,7 @@ namespace MailCript
 			{
 				WebRequest webRequest = WebRequest.Create(this.TextBox2.Text);
 				WebResponse response = webRequest.GetResponse();
-				StreamReader streamReader = new StreamReader(webRequest.GetResponse().GetResponseStream(), true);
+				StreamReader streamReader = new StreamReader(response.GetResponseStream(), true);
 				this.TextBox1.Text = "";
 				int count = 1;
 				while (count > 0)
