@@ -900,15 +900,19 @@ namespace MailCript
 		{
 			this.OpenFileDialog1.AddExtension = true;
 			this.OpenFileDialog1.CheckFileExists = true;
-			this.OpenFileDialog1.ShowDialog();
-			this.TextBox3.Text = this.OpenFileDialog1.FileName;
+			if (this.OpenFileDialog1.ShowDialog() == DialogResult.OK)
+			{
+				this.TextBox3.Text = this.OpenFileDialog1.FileName;
+			}
 		}
 		private void Button4_Click(object sender, System.EventArgs e)
 		{
 			this.SaveFileDialog1.AddExtension = true;
 			this.SaveFileDialog1.CheckFileExists = false;
-			this.SaveFileDialog1.ShowDialog();
-			this.TextBox4.Text = this.SaveFileDialog1.FileName;
+			if (this.SaveFileDialog1.ShowDialog() == DialogResult.OK)
+			{
+				this.TextBox4.Text = this.SaveFileDialog1.FileName;
+			}
 		}
 		private void Button2_Click(object sender, System.EventArgs e)
 		{
