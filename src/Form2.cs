@@ -950,6 +950,7 @@ namespace MailCript
 			}
 			catch (System.Exception ex)
 			{
+				FileSystem.FileClose();
 				Interaction.MsgBox(ex.ToString(), MsgBoxStyle.OkOnly, null);
 			}
 		}
