@@ -929,24 +929,15 @@ namespace MailCript
 				{
 					char keyChar = this.TextBox1.Text.Substring(position % this.TextBox1.Text.Length, 1)[0];
 					FileSystem.FileGet(sourceFile, ref dataChar, -1L);
-					FileSystem.Print(resultFile, new object[]
-					{
-						Strings.Chr(Strings.Asc(keyChar) ^ Strings.Asc(dataChar))
-					});
-					this.ProgressBar1.Value = (int)Math.Round(Conversion.Fix((double)position / (double)FileSystem.LOF(sourceFile) * 100.0));
+					FileSystem.Print(resultFile, Strings.Chr(Strings.Asc(keyChar) ^ Strings.Asc(dataChar)));
+					this.ProgressBar1.Value = (int)Conversion.Fix((double)position / FileSystem.LOF(sourceFile) * 100.0);
 					position++;
 					System.Windows.Forms.Application.DoEvents();
 				}
 				while (!FileSystem.EOF(sourceFile));
 				this.ProgressBar1.Value = 0;
-				FileSystem.FileClose(new int[]
-				{
-					resultFile
-				});
-				FileSystem.FileClose(new int[]
-				{
-					sourceFile
-				});
+				FileSystem.FileClose(resultFile);
+				FileSystem.FileClose(sourceFile);
 			}
 			catch (System.Exception ex)
 			{
