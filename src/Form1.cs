@@ -93,7 +93,7 @@ namespace MailCript
         {
             bool CheckConnectionIGCSRet = default;
             int lFlags = 0;
-            long lResult;
+            int lResult;
             int dwNameLen = 512;
             string stFullName = Strings.Space(513);
 
@@ -102,10 +102,10 @@ namespace MailCript
                 //connected
                 CheckConnectionIGCSRet = true;
                 //Connection Name e.g RAS, LAN, Proxy
-                lResult = Strings.InStr(stFullName, "\0", 0);
+                lResult = Strings.InStr(stFullName, "\0", CompareMethod.Binary);
                 if ((lResult > 0))
                 {
-                    sConnectionName = Strings.Left(stFullName, checked((int)(lResult - 1)));
+                    sConnectionName = Strings.Left(stFullName, lResult - 1);
                 }
                 ConnectionInfo = lFlags;
                 Interaction.MsgBox("Your connection use Modem");
@@ -120,7 +120,6 @@ namespace MailCript
 
         public string GetUrlFile(string stUrl)
         {
-            string GetUrlFileRet = default;
             System.IntPtr hOpen, hFile;
             int lNumberOfBytesGet = 0;
             int lNumBytesToRead = 1024;
@@ -138,14 +137,13 @@ namespace MailCript
                     do
                     {
                         lResult = inetDLL.InternetReadFile(hFile, sBuffer, lNumBytesToRead, ref lNumberOfBytesGet);
-                        sTexteGuideCafe = sTexteGuideCafe + Strings.Mid((new string(sBuffer)), 1, checked((int)lNumberOfBytesGet));
+                        sTexteGuideCafe = sTexteGuideCafe + Strings.Mid((new string(sBuffer)), 1, lNumberOfBytesGet);
                     } while (!(lNumberOfBytesGet == 0));
                 }
                 lResult = inetDLL.InternetCloseHandle(hFile);
                 lResult = inetDLL.InternetCloseHandle(hOpen);
             }
-            GetUrlFileRet = sTexteGuideCafe;
-            return GetUrlFileRet;
+            return sTexteGuideCafe;
         }
 
         private void Button1_Click(object sender, EventArgs e)
