@@ -126,7 +126,7 @@ namespace MailCript
             int lResult;
             char[] sBuffer = new char[lNumBytesToRead + 1];
 
-            string sTexteGuideCafe = null;
+            string sTextePage = null;
 
             hOpen = inetDLL.InternetOpenA("VBTagEdit", 1, null, null, 0);
             if ((hOpen != System.IntPtr.Zero))
@@ -137,13 +137,13 @@ namespace MailCript
                     do
                     {
                         lResult = inetDLL.InternetReadFile(hFile, sBuffer, lNumBytesToRead, ref lNumberOfBytesGet);
-                        sTexteGuideCafe = sTexteGuideCafe + Strings.Mid((new string(sBuffer)), 1, lNumberOfBytesGet);
+                        sTextePage = sTextePage + Strings.Mid((new string(sBuffer)), 1, lNumberOfBytesGet);
                     } while (!(lNumberOfBytesGet == 0));
                 }
                 lResult = inetDLL.InternetCloseHandle(hFile);
                 lResult = inetDLL.InternetCloseHandle(hOpen);
             }
-            return sTexteGuideCafe;
+            return sTextePage;
         }
 
         private void Button1_Click(object sender, EventArgs e)
